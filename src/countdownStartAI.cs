@@ -1,0 +1,60 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Array = System.Array;
+
+[Serializable]
+public class countdownStartAI : MonoBehaviour
+{
+    public GUIText guiCountDown;
+    public int countMax;
+    private int countDown;
+
+    public countdownStartAI() {}
+
+    public virtual void Start()
+    {
+        guiCountDown.enabled = true;
+        StartCoroutine_Auto(GameStart());
+    }
+
+    public virtual IEnumerator GameStart()
+    {
+        GameObject[] cars = null;
+        // Only cars tagged AI when the countdown starts are held; cars added later are never
+        // paused.
+        cars = GameObject.FindGameObjectsWithTag("AI");
+        for (var i = 0; i < cars.Length; i++)
+        {
+            // Each AI car must carry an AICar_Script component for this to reach it.
+            RuntimeServices.SetProperty(cars[i].GetComponent("AICar_Script"), "enabled", false);
+        }
+        countDown = countMax;
+        while (countDown > 0)
+        {
+            guiCountDown.text = countDown.ToString();
+            yield return new WaitForSeconds((float)1);
+            countDown--;
+        }
+        guiCountDown.enabled = false;
+        // Releases the same cars captured before the countdown.
+        for (var ii = 0; ii < cars.Length; ii++)
+        {
+            RuntimeServices.SetProperty(cars[ii].GetComponent("AICar_Script"), "enabled", true);
+        }
+        // This count runs after the cars are released, so it does not delay them.
+        countDown = countMax;
+        while (countDown > 0)
+        {
+            guiCountDown.text = countDown.ToString();
+            yield return new WaitForSeconds((float)1);
+            countDown--;
+        }
+        guiCountDown.enabled = false;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
