@@ -103,6 +103,8 @@ namespace StandIn
 			clickY = nextY;
 
 			foreach (MonoBehaviour b in Behaviours())
+				if (!b.awake && b.gameObject.Live) b.Wake();
+			foreach (MonoBehaviour b in Behaviours())
 				if (!b.started && b.enabled && b.gameObject.Live)
 				{
 					b.started = true;

@@ -39,7 +39,7 @@ namespace UnityEngine
 				for (Type t = k.GetType(); t != typeof(Object); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						if (f.GetValue(k) is Object v && map.TryGetValue(v, out object mine)) f.SetValue(k, mine);
-			foreach (MonoBehaviour b in map.Values.OfType<MonoBehaviour>()) b.Call("Awake");
+			foreach (MonoBehaviour b in map.Values.OfType<MonoBehaviour>().Where(b => b.gameObject.Live)) b.Wake();
 			return original is Component ? clone.components[source.components.IndexOf((Component)original)] : clone;
 		}
 	}
@@ -74,7 +74,7 @@ namespace UnityEngine
 			var c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
-			if (inScene && c is MonoBehaviour b) b.Call("Awake");
+			if (Live && c is MonoBehaviour b) b.Wake();
 			return c;
 		}
 
@@ -113,7 +113,7 @@ namespace UnityEngine
 			foreach (Component c in components.Skip(1))
 			{
 				Component copy = c.Copy();
-				if (copy is MonoBehaviour b) b.started = false;
+				if (copy is MonoBehaviour b) b.awake = b.started = false;
 				clone.components.Add(copy);
 				map[c] = copy;
 			}
@@ -185,7 +185,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal bool started;
+		internal bool awake, started;
 
 		public void StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine);
 		public void StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
@@ -195,6 +195,13 @@ namespace UnityEngine
 		{
 			yield return new WaitForSeconds(time);
 			Call(methodName);
+		}
+
+		// Awake comes once its object is active, as the engine does it.
+		internal void Wake()
+		{
+			awake = true;
+			Call("Awake");
 		}
 
 		// Calls the script's method of that name, public or not, with zero or one parameter; a
