@@ -22,6 +22,13 @@ static class Scene
 
 	public static GUIText Text() => new GameObject("Text").AddComponent<GUIText>();
 
+	public static void Near(Vector3 expected, Vector3 actual)
+	{
+		Assert.Equal(expected.x, actual.x, 0.01f);
+		Assert.Equal(expected.y, actual.y, 0.01f);
+		Assert.Equal(expected.z, actual.z, 0.01f);
+	}
+
 	public static void Touch(GameObject mover, GameObject target)
 	{
 		mover.transform.position = target.transform.position;
