@@ -74,5 +74,8 @@ void Die(){
     Instantiate(deathFX, transform.position, transform.rotation);
     Instantiate(deadPrefab, transform.position, transform.rotation) ; 
     Destroy(this.gameObject) ;
+    // This enemy is still found until the frame ends: one found means none other is left.
+    if(GameObject.FindGameObjectsWithTag("Enemy").Length == 1)
+        GameObject.FindWithTag("Player").SendMessage("youWin");
 }
 }

@@ -28,6 +28,14 @@ public class RaceTests
 
 	static WheelCollider Wheel() => new GameObject("Wheel").AddComponent<WheelCollider>();
 
+	static PlayerCar_Script PlayerCar()
+	{
+		PlayerCar_Script car = new GameObject("Playercar Area 3").AddComponent<PlayerCar_Script>();
+		car.drivenWheels = new[] { Wheel() };
+		car.frontWheels = new[] { Wheel() };
+		return car;
+	}
+
 	// Two waypoints, A (the start, leading to B) and B (not connected), set up before they wake.
 	static (WayPoint a, WayPoint b) Track()
 	{
@@ -44,7 +52,7 @@ public class RaceTests
 	[Fact]
 	public void CountdownShowsEachSecondAndKeepsThePlayersCarOffUntilItEnds()
 	{
-		PlayerCar_Script car = new GameObject("Playercar Area 3").AddComponent<PlayerCar_Script>();
+		PlayerCar_Script car = PlayerCar();
 		GUIText text = Countdown(3, false);
 		Host.Frame();
 		foreach (string shown in new[] { "3", "2", "1" })
@@ -60,7 +68,7 @@ public class RaceTests
 		Assert.True(car.enabled);
 
 		Host.Reset();
-		car = new GameObject("Playercar Area 3").AddComponent<PlayerCar_Script>();
+		car = PlayerCar();
 		text = Countdown(0, false);
 		Host.Frame();
 		Assert.True(car.enabled);
@@ -70,10 +78,8 @@ public class RaceTests
 	[Fact]
 	public void PlayersCarTakesTorqueAndSteeringFromTheInputOnlyAfterTheCountdown()
 	{
-		PlayerCar_Script car = new GameObject("Playercar Area 3").AddComponent<PlayerCar_Script>();
-		WheelCollider rear = Wheel(), front = Wheel();
-		car.drivenWheels = new[] { rear };
-		car.frontWheels = new[] { front };
+		PlayerCar_Script car = PlayerCar();
+		WheelCollider rear = car.drivenWheels[0], front = car.frontWheels[0];
 		Countdown(1, false);
 		Host.axes["Vertical"] = 1;
 		Host.axes["Horizontal"] = -0.5f;
