@@ -25,7 +25,7 @@ namespace StandIn
 
 		internal static readonly HashSet<Object> destroyed = new HashSet<Object>();
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
-		static readonly HashSet<KeyCode> taps = new HashSet<KeyCode>(), holds = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> taps = new HashSet<KeyCode>();
 		internal static bool clicked, inGUI;
 		internal static float clickX, clickY;
 		static bool clicking;
@@ -34,6 +34,8 @@ namespace StandIn
 		internal static double time;
 		static double fixedTime;
 		static int frame;
+		// Frame times add up float steps: a wait is due within this much of its time.
+		const double Slack = 1e-4;
 		static readonly List<Routine> routines = new List<Routine>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
@@ -49,7 +51,7 @@ namespace StandIn
 		public static void Reset(int level = 1)
 		{
 			objects.Clear(); logs.Clear(); drawn.Clear(); played.Clear(); gizmos.Clear(); axes.Clear();
-			destroyed.Clear(); routines.Clear(); touching.Clear(); taps.Clear(); holds.Clear(); held.Clear(); down.Clear();
+			destroyed.Clear(); routines.Clear(); touching.Clear(); taps.Clear(); held.Clear(); down.Clear();
 			PlayerPrefs.values.Clear();
 			GUI.Reset();
 			quit = clicked = clicking = inGUI = Application.loading = false;
@@ -67,9 +69,8 @@ namespace StandIn
 		// An asset, out of the scene, until Instantiate clones it in.
 		public static GameObject Prefab(string name) => new GameObject(name, false);
 
-		// Input for the next frame: a key pressed for that frame, or held from then on.
+		// A key goes down in the next frame and is held through it.
 		public static void Press(KeyCode key) => taps.Add(key);
-		public static void Hold(KeyCode key) => holds.Add(key);
 
 		// The object under the pointer from the next frame on, as the engine's picking would find it.
 		public static void Hover(GameObject target) => pointed = target;
@@ -91,12 +92,11 @@ namespace StandIn
 		public static void Frame()
 		{
 			frame++;
-			var keys = new HashSet<KeyCode>(holds.Concat(taps));
-			taps.Clear();
 			down.Clear();
-			down.UnionWith(keys.Except(held));
+			down.UnionWith(taps.Except(held));
 			held.Clear();
-			held.UnionWith(keys);
+			held.UnionWith(taps);
+			taps.Clear();
 			clicked = clicking;
 			clicking = false;
 			clickX = nextX;
@@ -114,7 +114,7 @@ namespace StandIn
 
 			double step = Time.fixedDeltaTime * Time.timeScale;
 			time += step;
-			while (fixedTime + Time.fixedDeltaTime <= time + 1e-6)
+			while (fixedTime + Time.fixedDeltaTime <= time + Slack)
 			{
 				fixedTime += Time.fixedDeltaTime;
 				Time.deltaTime = Time.fixedDeltaTime;
@@ -134,7 +134,7 @@ namespace StandIn
 			if (clicked && hovered) hovered.Send("OnMouseUp", null, SendMessageOptions.DontRequireReceiver, false);
 			Message("Update");
 			foreach (Routine r in routines.ToArray())
-				if (!r.owner.gone && r.frame < frame && time + 1e-6 >= r.at) Step(r);
+				if (!r.owner.gone && r.frame < frame && time + Slack >= r.at) Step(r);
 			Message("LateUpdate");
 			drawn.Clear();
 			inGUI = true;
