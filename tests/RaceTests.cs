@@ -10,19 +10,9 @@ public class RaceTests
 	static GUIText Countdown(int countMax, bool forAI)
 	{
 		GUIText text = Scene.Text();
-		var counter = new GameObject("Countdown");
-		if (forAI)
-		{
-			countdownStartAI c = counter.AddComponent<countdownStartAI>();
-			c.guiCountDown = text;
-			c.countMax = countMax;
-		}
-		else
-		{
-			countdownStart c = counter.AddComponent<countdownStart>();
-			c.guiCountDown = text;
-			c.countMax = countMax;
-		}
+		dynamic counter = new GameObject("Countdown").AddComponent(forAI ? typeof(countdownStartAI) : typeof(countdownStart));
+		counter.guiCountDown = text;
+		counter.countMax = countMax;
 		return text;
 	}
 
