@@ -22,13 +22,13 @@ public class Countdown : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Only an exact zero loads the menu.
+		// Only an exact zero saves level 1 and loads the menu.
 		if (coinCount == 0)
 		{
 			Application.LoadLevel("levelmenu");
+			PlayerPrefs.SetInt("SavedLevel1", 1);
+			Debug.Log("SavedLeve1 = 1");
 		}
-		PlayerPrefs.SetInt("SavedLevel1", 1);
-		Debug.Log("SavedLeve1 = 1");
 	}
 
 	public virtual void OnTriggerEnter(Collider other)

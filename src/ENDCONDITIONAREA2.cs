@@ -49,7 +49,7 @@ public class ENDCONDITIONAREA2 : MonoBehaviour {
 		}
 		if(currentTime > maxAllowedTime) {
 			gameOverText.guiText.enabled = true ; 
-			GetComponent<AudioSource>().PlayOneShot(soundEnd);
+			if(!gameEnded) GetComponent<AudioSource>().PlayOneShot(soundEnd);
 
 			GameObject camera = GameObject.Find("Camera");
 

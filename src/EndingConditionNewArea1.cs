@@ -47,7 +47,7 @@ public class EndingConditionNewArea1 : MonoBehaviour {
 		}
 		if(currentTime > maxAllowedTime) {
 			gameOverText.guiText.enabled = true ; 
-			GetComponent<AudioSource>().PlayOneShot(soundEnd);
+			if(!gameEnded) GetComponent<AudioSource>().PlayOneShot(soundEnd);
 			
 			GameObject camera = GameObject.Find("Camera");
 			

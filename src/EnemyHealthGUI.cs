@@ -24,6 +24,7 @@ private int healthBarLeft = 110 ;
 public GameObject deathFX;
 public GameObject deadPrefab ; 
 public bool isInView = false;
+private int hits;
 private GUIStyle myStyle = new GUIStyle();
 
 void Awake () {
@@ -45,9 +46,10 @@ void Update () {
 }
    
 /// <summary>
-/// A hit shows the bar for one second, then hides it.
+/// A hit shows the bar for one second after the latest hit, then hides it.
 /// </summary>
 IEnumerator ApplyDamage(float damage) { 
+ int hit = ++hits;
  health -= damage;
  Debug.Log ("HIT");
  // Below 1, not 0, so a remainder like 0.5 still counts as dead.
@@ -56,7 +58,7 @@ IEnumerator ApplyDamage(float damage) {
  }
  isInView = true ; 
  yield return new WaitForSeconds(1.0f);
- isInView = false ; 
+ if(hit == hits) isInView = false ; 
 }
 
 void OnGUI () {

@@ -22,7 +22,7 @@ public class RocketDamage : MonoBehaviour {
 		
 		// Damage goes to the object found at Start and its children, not the collider hit.
 		if( other.gameObject.tag == "Player" ) {
-			objWithPlayerHealth.BroadcastMessage("ApplyDamagePlayer", playerDamage);
+			objWithPlayerHealth.BroadcastMessage("ApplyDamagePlayer", (float)playerDamage);
 			Object.Instantiate(explosionPrefab, this.transform.position, this.transform.rotation);
 			Object.Destroy(this.gameObject);
 		}

@@ -59,14 +59,16 @@ public class DotsTests
 		player.AddComponent<Countdown>().coinCounterText = text;
 		GameObject[] dots = Scene.Dots(59);
 		Host.Frame();
-		Assert.Equal(1, PlayerPrefs.GetInt("SavedLevel1"));
+		Assert.Equal(0, PlayerPrefs.GetInt("SavedLevel1"));
 		Assert.Equal(Color.yellow, text.material.color);
 		Assert.Equal("Pac Dots Remaining: 59", text.text);
 		for (int i = 0; i < 58; i++) Scene.Touch(player, dots[i]);
 		Assert.Equal("Pac Dots Remaining: 1", text.text);
 		Assert.Null(Application.loadedLevelName);
+		Assert.Equal(0, PlayerPrefs.GetInt("SavedLevel1"));
 		Scene.Touch(player, dots[58]);
 		Assert.Equal("levelmenu", Application.loadedLevelName);
+		Assert.Equal(1, PlayerPrefs.GetInt("SavedLevel1"));
 	}
 
 	[Fact]

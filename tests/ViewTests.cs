@@ -125,6 +125,7 @@ public class ViewTests
 		Assert.Null(Application.loadedLevelName);
 		Host.Run(3);
 		Assert.Equal(scene, Application.loadedLevelName);
+		Assert.Equal(new[] { sound }, Host.played);
 
 		Host.Reset();
 		(body, text, _, _) = Car(endCondition);
