@@ -14,10 +14,8 @@ public class UpdateScript : MonoBehaviour
 		{
 			Time.timeScale = 0f;
 			// Components are found by type name on this object.
-			Component PauseMenuScript = GetComponent("PauseMenuScript");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(PauseMenuScript, "enabled", true);
-			Component HideCursorScript = GetComponent("HideCursorScript");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(HideCursorScript, "enabled", false);
+			((Behaviour) GetComponent("PauseMenuScript")).enabled = true;
+			((Behaviour) GetComponent("HideCursorScript")).enabled = false;
 		}
 	}
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -15,7 +14,7 @@ public class countdownStart : MonoBehaviour
     public virtual void Start()
     {
         guiCountDown.enabled = true;
-        StartCoroutine_Auto(GameStart());
+        StartCoroutine(GameStart());
     }
 
     public virtual void Update()
@@ -27,10 +26,10 @@ public class countdownStart : MonoBehaviour
         // The car is found by its exact object name, so renaming it in the scene breaks this
         // lookup.
         var car = GameObject.Find("Playercar Area 3");
-        var drivingScript = car.GetComponent("PlayerCar_Script");
+        var drivingScript = (Behaviour) car.GetComponent("PlayerCar_Script");
         // Driving stays off for the whole countdown; the component is reached by name, so it must
         // keep that name.
-        RuntimeServices.SetProperty(drivingScript, "enabled", false);
+        drivingScript.enabled = false;
         countDown = countMax;
         while (countDown > 0)
         {
@@ -41,7 +40,7 @@ public class countdownStart : MonoBehaviour
             countDown--;
         }
         guiCountDown.enabled = false;
-        RuntimeServices.SetProperty(drivingScript, "enabled", true);
+        drivingScript.enabled = true;
     }
 
     public virtual void Main()

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Array = System.Array;
 
@@ -16,7 +15,7 @@ public class countdownStartAI : MonoBehaviour
     public virtual void Start()
     {
         guiCountDown.enabled = true;
-        StartCoroutine_Auto(GameStart());
+        StartCoroutine(GameStart());
     }
 
     public virtual IEnumerator GameStart()
@@ -28,7 +27,7 @@ public class countdownStartAI : MonoBehaviour
         for (var i = 0; i < cars.Length; i++)
         {
             // Each AI car must carry an AICar_Script component for this to reach it.
-            RuntimeServices.SetProperty(cars[i].GetComponent("AICar_Script"), "enabled", false);
+            ((Behaviour) cars[i].GetComponent("AICar_Script")).enabled = false;
         }
         countDown = countMax;
         while (countDown > 0)
@@ -41,7 +40,7 @@ public class countdownStartAI : MonoBehaviour
         // Releases the same cars captured before the countdown.
         for (var ii = 0; ii < cars.Length; ii++)
         {
-            RuntimeServices.SetProperty(cars[ii].GetComponent("AICar_Script"), "enabled", true);
+            ((Behaviour) cars[ii].GetComponent("AICar_Script")).enabled = true;
         }
         // This count runs after the cars are released, so it does not delay them.
         countDown = countMax;

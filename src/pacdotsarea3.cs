@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -20,7 +19,7 @@ public class pacdotsarea3 : MonoBehaviour
     {
         // coinCounterText is yellow from the start.
         coinCounterText.guiText.material.color = Color.yellow;
-        coinCounterText.text = RuntimeServices.op_Addition("Pac Dots Remaining: ", coinCount);
+        coinCounterText.text = "Pac Dots Remaining: " + coinCount;
     }
 
     public virtual void Update()
@@ -38,7 +37,7 @@ public class pacdotsarea3 : MonoBehaviour
             // The dot is removed so it cannot be collected again.
             Destroy(other.gameObject);
             coinCount--;
-            coinCounterText.text = RuntimeServices.op_Addition("Pac Dots Remaining: ", coinCount);
+            coinCounterText.text = "Pac Dots Remaining: " + coinCount;
         }
     }
 

@@ -13,10 +13,8 @@ public class resumegame : MonoBehaviour
 		{
 			// Restores normal time after the pause set timeScale to 0.
 			Time.timeScale = 1f;
-			Component PauseMenu = GetComponent("PauseMenuScript");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(PauseMenu, "enabled", false);
-			Component HideCursor = GetComponent("HideCursorScript");
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(HideCursor, "enabled", true);
+			((Behaviour) GetComponent("PauseMenuScript")).enabled = false;
+			((Behaviour) GetComponent("HideCursorScript")).enabled = true;
 		}
 	}
 }

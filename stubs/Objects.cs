@@ -188,7 +188,6 @@ namespace UnityEngine
 		internal bool awake, started;
 
 		public void StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine);
-		public void StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 		public void Invoke(string methodName, float time) => StartCoroutine(After(time, methodName));
 
 		IEnumerator After(float time, string methodName)
