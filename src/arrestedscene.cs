@@ -9,7 +9,7 @@ public class arrestedscene : MonoBehaviour
     public virtual void Start()
     {
         // Returns to levelmenu after 3 seconds; Invoke calls nextScene by name.
-        Invoke("nextScene", (float)3);
+        Invoke("nextScene", 3f);
     }
 
     public virtual void nextScene()

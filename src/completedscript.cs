@@ -9,7 +9,7 @@ public class completedscript : MonoBehaviour
     public virtual void Start()
     {
         // Shows this scene for 30 seconds, then loads Completed2.
-        Invoke("nextScene", (float)30);
+        Invoke("nextScene", 30f);
     }
 
     public virtual void nextScene()

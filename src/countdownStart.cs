@@ -36,7 +36,7 @@ public class countdownStart : MonoBehaviour
             guiCountDown.text = countDown.ToString();
             // One tick per second: countMax 3 shows 3, 2, 1 over three seconds. With zero or less,
             // driving is enabled at once.
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1f);
             countDown--;
         }
         guiCountDown.enabled = false;

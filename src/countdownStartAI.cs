@@ -33,7 +33,7 @@ public class countdownStartAI : MonoBehaviour
         while (countDown > 0)
         {
             guiCountDown.text = countDown.ToString();
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1f);
             countDown--;
         }
         guiCountDown.enabled = false;
@@ -47,7 +47,7 @@ public class countdownStartAI : MonoBehaviour
         while (countDown > 0)
         {
             guiCountDown.text = countDown.ToString();
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1f);
             countDown--;
         }
         guiCountDown.enabled = false;

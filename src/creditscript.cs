@@ -9,7 +9,7 @@ public class creditscript : MonoBehaviour
     public virtual void Start()
     {
         // The credits run for 45 scaled seconds, then MainMenu loads.
-        Invoke("nextScene", (float)45);
+        Invoke("nextScene", 45f);
     }
 
     public virtual void nextScene()

@@ -17,7 +17,7 @@ public class exitlevel4 : MonoBehaviour
             // The unlock is stored under key SavedLevel4 with value 4 before the scene changes.
             PlayerPrefs.SetInt("SavedLevel4", 4);
             Debug.Log("SavedLeve4 = 4");
-            yield return new WaitForSeconds((float)0.1);
+            yield return new WaitForSeconds(0.1f);
             Application.LoadLevel("welldone");
         }
     }

@@ -9,7 +9,7 @@ public class fullgamead : MonoBehaviour
     public virtual void Start()
     {
         // The advert shows for 10 seconds before levelmenu loads.
-        Invoke("nextScene", (float)10);
+        Invoke("nextScene", 10f);
     }
 
     public virtual void nextScene()

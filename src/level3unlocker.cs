@@ -15,7 +15,7 @@ public class level3unlocker : MonoBehaviour
             // and the load.
             PlayerPrefs.SetInt("SavedLevel3", 3);
             Debug.Log("SavedLevel = 3");
-            yield return new WaitForSeconds((float)0.1);
+            yield return new WaitForSeconds(0.1f);
             Application.LoadLevel("welldone");
         }
     }
