@@ -29,30 +29,27 @@ public class SmoothFollow : MonoBehaviour
 	/// </summary>
 	public virtual void LateUpdate()
 	{
-		if (!(target!=null))
+		if (target == null)
 		{
 			return;
 		}
-		float num = target.eulerAngles.y;
-		float num2 = target.position.y + height;
-		float num3 = base.transform.eulerAngles.y;
-		float y = base.transform.position.y;
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
 		// Each frame closes a rotationDamping*deltaTime share of the yaw gap; 3 at 60 fps closes
 		// 5%.
-		num3 = Mathf.LerpAngle(num3, num, rotationDamping * Time.deltaTime);
-		y = Mathf.Lerp(y, num2, heightDamping * Time.deltaTime);
-		Quaternion quaternion = Quaternion.Euler(0f, num3, 0f);
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
 		// Only yaw is followed: the camera sits distance units behind along the damped yaw, then
 		// takes the damped height.
-		base.transform.position = target.position;
-		base.transform.position -= quaternion * Vector3.forward * distance;
-		float y2 = y;
-		Vector3 position = base.transform.position;
-		float num4;
-		position.y = (num4 = y2);
-		Vector3 vector;
-		base.transform.position = (vector = position);
-		base.transform.LookAt(target);
+		transform.position = target.position;
+		transform.position -= currentRotation * Vector3.forward * distance;
+		Vector3 position = transform.position;
+		position.y = currentHeight;
+		transform.position = position;
+		transform.LookAt(target);
 	}
 
 	public virtual void Main()

@@ -24,10 +24,10 @@ public class Turrets : MonoBehaviour
 	public virtual void Update()
 	{
 		// Needs an object tagged Player at Start, since target is read every frame.
-		distance = Vector3.Distance(target.position, base.transform.position);
-		if (!(!(distance < distanceToEngage)))
+		distance = Vector3.Distance(target.position, transform.position);
+		if (distance < distanceToEngage)
 		{
-			base.transform.LookAt(target);
+			transform.LookAt(target);
 		}
 		// Fires only when strictly in range and fireCycle has passed; with fireDelay at 0 that is
 		// every frame.
@@ -41,9 +41,9 @@ public class Turrets : MonoBehaviour
 	public virtual void Fire()
 	{
 		// Needs a child named FirePoint.
-		Transform transform = (Transform) Instantiate(ammoPrefab, base.transform.Find("FirePoint").transform.position, base.transform.Find("FirePoint").transform.rotation);
-		transform.rigidbody.AddForce(base.transform.forward * 3500);
-		transform.rigidbody.AddForce(base.transform.up * 130);
+		Transform ammo = (Transform) Instantiate(ammoPrefab, transform.Find("FirePoint").position, transform.Find("FirePoint").rotation);
+		ammo.rigidbody.AddForce(transform.forward * 3500);
+		ammo.rigidbody.AddForce(transform.up * 130);
 	}
 
 	public virtual void Main()

@@ -17,12 +17,12 @@ public class WayPoint : MonoBehaviour
 	public virtual Vector3 CalculateTargetPosition(Vector3 position)
 	{
 		// Within 6 units the target moves on to next, so next must be set.
-		return !(Vector3.Distance(base.transform.position, position) < 6) ? base.transform.position : next.transform.position;
+		return Vector3.Distance(transform.position, position) < 6 ? next.transform.position : transform.position;
 	}
 
 	public virtual void Awake()
 	{
-		if (!(next!=null))
+		if (next == null)
 		{
 			Debug.Log("This waypoint is not connected,you need to set the next waypoint!", this);
 		}
@@ -36,11 +36,11 @@ public class WayPoint : MonoBehaviour
 	public virtual void OnDrawGizmos()
 	{
 		Gizmos.color = new Color(1f, 0f, 0f, 0.3f);
-		Gizmos.DrawCube(base.transform.position, new Vector3(5f, 5f, 5f));
+		Gizmos.DrawCube(transform.position, new Vector3(5f, 5f, 5f));
 		if (next!=null)
 		{
 			Gizmos.color = Color.green;
-			Gizmos.DrawLine(base.transform.position, next.transform.position);
+			Gizmos.DrawLine(transform.position, next.transform.position);
 		}
 	}
 

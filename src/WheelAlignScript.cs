@@ -14,28 +14,27 @@ public class WheelAlignScript : MonoBehaviour
 	public virtual void Update()
 	{
 		RaycastHit hit;
-		hit= new RaycastHit();
 		Vector3 position = CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
 		// The ray spans suspensionDistance plus radius, reaching the ground at full suspension
 		// extension.
 		if (Physics.Raycast(position, -CorrespondingCollider.transform.up, out hit, CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius))
 		{
-			base.transform.position = hit.point + CorrespondingCollider.transform.up * CorrespondingCollider.radius;
+			transform.position = hit.point + CorrespondingCollider.transform.up * CorrespondingCollider.radius;
 		}
 		else
 		{
 			// Without ground contact the wheel hangs at full suspension extension.
-			base.transform.position = position - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
+			transform.position = position - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
 		}
-		base.transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, 0f);
+		transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, 0f);
 		// rpm times 6 gives degrees per second (360/60); 100 rpm turns 600 degrees a second.
 		RotationValue += CorrespondingCollider.rpm * 6 * Time.deltaTime;
-		WheelHit hit2 = default(WheelHit);
-		CorrespondingCollider.GetGroundHit(out hit2);
+		WheelHit groundHit;
+		CorrespondingCollider.GetGroundHit(out groundHit);
 		// A new skid object spawns every frame while sideways slip exceeds 1.5.
-		if (!(Mathf.Abs(hit2.sidewaysSlip) <= 1.5f) && SlipPrefab!=null)
+		if (Mathf.Abs(groundHit.sidewaysSlip) > 1.5f && SlipPrefab != null)
 		{
-			Instantiate(SlipPrefab, hit2.point, Quaternion.identity);
+			Instantiate(SlipPrefab, groundHit.point, Quaternion.identity);
 		}
 	}
 
