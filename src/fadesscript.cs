@@ -13,10 +13,9 @@ public class fadesscript : MonoBehaviour
 
     public virtual void Start()
     {
-        var startAlpha = 1;
         var color = renderer.material.color;
         // Starts fully opaque whatever alpha the material had.
-        color.a = startAlpha;
+        color.a = 1;
         renderer.material.color = color;
     }
 
@@ -24,15 +23,14 @@ public class fadesscript : MonoBehaviour
     {
         timer -= Time.deltaTime;
         // Fades 0.1 alpha per second while timer runs: 10 seconds takes alpha from 1 to about 0.
-        if (!(timer < 0))
+        if (timer >= 0)
         {
-            var fadedAlpha = renderer.material.color.a - 0.1f * Time.deltaTime;
             var color = renderer.material.color;
-            color.a = fadedAlpha;
+            color.a -= 0.1f * Time.deltaTime;
             renderer.material.color = color;
         }
         // Clamping keeps timer at 0, so fading stops once the time runs out.
-        if (!(timer > 0))
+        if (timer <= 0)
             timer = 0;
     }
 
