@@ -51,15 +51,15 @@ public class ENDCONDITIONAREA2 : MonoBehaviour {
 			gameOverText.guiText.enabled = true ; 
 			if(!gameEnded) GetComponent<AudioSource>().PlayOneShot(soundEnd);
 
-			GameObject camera = GameObject.Find("Camera");
+			GameObject cameraObject = GameObject.Find("Camera");
 
-			camera.transform.LookAt (target.transform);
+			cameraObject.transform.LookAt (target.transform);
 
-			camera.camera.fieldOfView = Mathf.Lerp(camera.camera.fieldOfView, 5, 0.5f * Time.deltaTime);
+			cameraObject.camera.fieldOfView = Mathf.Lerp(cameraObject.camera.fieldOfView, 5, 0.5f * Time.deltaTime);
 
 			gameEnded = true ;
 
-			if(camera.camera.fieldOfView < 20){
+			if(cameraObject.camera.fieldOfView < 20){
 				Application.LoadLevel ("getout");
 			}
 		}

@@ -49,17 +49,17 @@ public class ENDCONDITIONAREA3new : MonoBehaviour {
 			gameOverText.guiText.enabled = true ; 
 			if(!gameEnded) GetComponent<AudioSource>().PlayOneShot(soundEnd);
 			
-			GameObject camera = GameObject.Find("Camera");
+			GameObject cameraObject = GameObject.Find("Camera");
 			
-			camera.transform.LookAt (target.transform);
+			cameraObject.transform.LookAt (target.transform);
 			
 			// Each step moves the view angle 0.5 times the step of the way toward 5; with a 0.02 s
 			// step that is 1%.
-			camera.camera.fieldOfView = Mathf.Lerp(camera.camera.fieldOfView, 5, 0.5f * Time.deltaTime);
+			cameraObject.camera.fieldOfView = Mathf.Lerp(cameraObject.camera.fieldOfView, 5, 0.5f * Time.deltaTime);
 			
 			gameEnded = true ;
 			
-			if(camera.camera.fieldOfView < 20){
+			if(cameraObject.camera.fieldOfView < 20){
 				Application.LoadLevel ("YOURARSE");
 			}
 		}

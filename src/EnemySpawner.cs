@@ -7,10 +7,10 @@ public class EnemySpawner : MonoBehaviour {
 	
 	public void Start () {
 		// One enemy per Spawn-tagged object at its pose; nothing if none exist.
-		GameObject[] array = GameObject.FindGameObjectsWithTag("Spawn");
+		GameObject[] spawnPoints = GameObject.FindGameObjectsWithTag("Spawn");
 		
-		for( int i = 0, len = array.Length; i < len; i++ )
-			Object.Instantiate(enemyPrefab, array[i].transform.position, array[i].transform.rotation);
+		for( int i = 0; i < spawnPoints.Length; i++ )
+			Object.Instantiate(enemyPrefab, spawnPoints[i].transform.position, spawnPoints[i].transform.rotation);
 	}
 	
 	public void Main () {}

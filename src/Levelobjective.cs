@@ -7,8 +7,8 @@ public class Levelobjective : MonoBehaviour
 	public virtual void Update()
 	{
 		// Null once no active PacDot remains; then build index 0 loads.
-		GameObject gameObject = GameObject.FindWithTag("PacDot");
-		if (gameObject == null)
+		GameObject pacDot = GameObject.FindWithTag("PacDot");
+		if (pacDot == null)
 		{
 			Application.LoadLevel(0);
 		}

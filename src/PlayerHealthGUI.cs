@@ -88,7 +88,7 @@ void Die(){
   // FindGameObjectsWithTag returns only active objects, so enemies disabled here are not found
   // again.
   GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy"); //find all enemies and set to active = false;
-  foreach(GameObject ua in enemies ) { ua.active = false; }; 
+  foreach(GameObject enemy in enemies ) { enemy.active = false; }
 	
   Instantiate(deathFX, transform.position, transform.rotation);
     Instantiate(deadPlayerPrefab, transform.position, transform.rotation) ; 

@@ -18,8 +18,6 @@ public class RocketDamage : MonoBehaviour {
 	/// Hits on other tags leave the rocket alive and spawn nothing.
 	/// </summary>
 	public void OnTriggerEnter ( Collider other ) {
-		PlayerHealthGUI scrp = (PlayerHealthGUI) other.GetComponent(typeof(PlayerHealthGUI));
-		
 		// Damage goes to the object found at Start and its children, not the collider hit.
 		if( other.gameObject.tag == "Player" ) {
 			objWithPlayerHealth.BroadcastMessage("ApplyDamagePlayer", (float)playerDamage);

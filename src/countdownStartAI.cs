@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Array = System.Array;
 
 [Serializable]
 public class countdownStartAI : MonoBehaviour
@@ -20,10 +19,9 @@ public class countdownStartAI : MonoBehaviour
 
     public virtual IEnumerator GameStart()
     {
-        GameObject[] cars = null;
         // Only cars tagged AI when the countdown starts are held; cars added later are never
         // paused.
-        cars = GameObject.FindGameObjectsWithTag("AI");
+        GameObject[] cars = GameObject.FindGameObjectsWithTag("AI");
         for (var i = 0; i < cars.Length; i++)
         {
             // Each AI car must carry an AICar_Script component for this to reach it.
@@ -38,9 +36,9 @@ public class countdownStartAI : MonoBehaviour
         }
         guiCountDown.enabled = false;
         // Releases the same cars captured before the countdown.
-        for (var ii = 0; ii < cars.Length; ii++)
+        for (var i = 0; i < cars.Length; i++)
         {
-            ((Behaviour) cars[ii].GetComponent("AICar_Script")).enabled = true;
+            ((Behaviour) cars[i].GetComponent("AICar_Script")).enabled = true;
         }
         // This count runs after the cars are released, so it does not delay them.
         countDown = countMax;
