@@ -31,7 +31,7 @@ public class Turrets : MonoBehaviour
 		}
 		// Fires only when strictly in range and fireCycle has passed; with fireDelay at 0 that is
 		// every frame.
-		if (!(Time.time <= fireCycle || distance >= distanceToEngage))
+		if (Time.time > fireCycle && distance < distanceToEngage)
 		{
 			fireCycle = Time.time + fireDelay;
 			Fire();
