@@ -21,7 +21,7 @@ public class CountdownmakeExitAppear : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		((EndingCondition) GetComponent(typeof(EndingCondition))).enabled = false;
+		GetComponent<EndingCondition>().enabled = false;
 		coinCounterText.guiText.material.color = Color.yellow;
 		coinCounterText.text = "Pac Dots Remaining: " + coinCount;
 	}
